@@ -35,7 +35,7 @@ namespace Antheia
       {
         case ScriptValues.Arabic: file = "map_ara";
           break;
-        case ScriptValues.Armenian: file = "map_asc";
+        case ScriptValues.ASCII: file = "map_asc";
           break;
         case ScriptValues.Canadian: file = "map_cnd";
           break;
@@ -53,7 +53,7 @@ namespace Antheia
           break;
         case ScriptValues.Hebrew: file = "map_heb";
           break;
-        case ScriptValues.IpaCapitals: file = "map_ipa";
+        case ScriptValues.IPA: file = "map_ipa";
           break;
         case ScriptValues.NKo: file = "map_nko";
           break;
@@ -65,7 +65,7 @@ namespace Antheia
           break;
         case ScriptValues.Shavian: file = "map_sha";
           break;
-        case ScriptValues.TaiLe: file = "map_tai";
+        case ScriptValues.Thai: file = "map_tai";
           break;
         case ScriptValues.Tifinagh: file = "map_tif";
           break;

@@ -50,7 +50,7 @@ namespace Antheia
             txtBox.Location = new Point(-1, 0);
             txtBox.Multiline = true;
             txtBox.Name = "txtBox";
-            txtBox.QuotationStyle = QuotationStyles.Standard;
+            txtBox.QuotationStyle = QuotationStyles.General;
             txtBox.ReadOnly = true;
             txtBox.RightToLeft = RightToLeft.No;
             txtBox.Script = ScriptValues.Latin;
@@ -119,7 +119,7 @@ namespace Antheia
                     file = "map_grk.txt";
                     lang = "Greek";
                     break;
-                case ScriptValues.Hanunóo:
+                case ScriptValues.Hanunoo:
                     file = "map_han.txt";
                     lang = "Hanunó'o";
                     break;
@@ -131,7 +131,7 @@ namespace Antheia
                     file = "map_ipa.txt";
                     lang = "IPA";
                     break;
-                case ScriptValues.N_Ko:
+                case ScriptValues.NKo:
                     file = "map_nko.txt";
                     lang = "N'Ko";
                     break;

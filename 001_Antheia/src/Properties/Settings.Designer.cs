@@ -181,6 +181,42 @@ namespace Antheia.Properties
 			get => ((string)(this["quotStyle"]));
 			set => this["quotStyle"] = value;
 		}
+
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("50, 50")]
+		public global::System.Drawing.Point keyMapLocation
+		{
+			get => ((global::System.Drawing.Point)(this["keyMapLocation"]));
+			set => this["keyMapLocation"] = value;
+		}
+
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("544, 553")]
+		public global::System.Drawing.Size keyMapSize
+		{
+			get => ((global::System.Drawing.Size)(this["keyMapSize"]));
+			set => this["keyMapSize"] = value;
+		}
+
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("100, 100")]
+		public global::System.Drawing.Point charPicLocation
+		{
+			get => ((global::System.Drawing.Point)(this["charPicLocation"]));
+			set => this["charPicLocation"] = value;
+		}
+
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("516, 401")]
+		public global::System.Drawing.Size charPicSize
+		{
+			get => ((global::System.Drawing.Size)(this["charPicSize"]));
+			set => this["charPicSize"] = value;
+		}
 		#endregion
 	}
 }

@@ -95,7 +95,7 @@ namespace Keyboard
                         script = new Lao(textBox);
                         break;
                     case ScriptValues.Baybayin:
-                        script = new Vai(textBox);
+                        script = new Baybayin();
                         break;
                     case ScriptValues.Buhid:
                         script = new Buhid(textBox);

@@ -4,32 +4,38 @@ using Keyboard;
 
 namespace Keyboard
 {
-    sealed class ScriptHebrew : ScriptClass, IScript
+    sealed class Hebrew : ScriptClass, IScript
     {
-        public bool ifUsedAsModifierChar(char currChar)
+        public Hebrew(UTextBox textBox)
+        {
+            this.textBox = textBox;
+            this.direction = RightToLeft.Yes;
+        }
+
+        public bool IfUsedAsModifierChar(char currChar)
         {
             // A key counts as a modifier only when it differs from the previous key, so pressing
-            // it twice is not taken as a modifier; several branches of processChar give a doubled
+            // it twice is not taken as a modifier; several branches of ProcessChar give a doubled
             // key its own output.
-            if ("!:/.[|]-_".IndexOf(currChar) != -1 && currChar != prevKey)
+            if ("!:/.[|]-_".IndexOf(currChar) != -1 && currChar != PrevKey)
                 return true;
             else
                 return false;
         }
 
         /// <summary>
-        /// Maps one keystroke to the Hebrew character to insert, using prevKey (and for accents
-        /// prevPrevKey) set by the base class. Returns '\0' when the key produces nothing.
+        /// Maps one keystroke to the Hebrew character to insert, using PrevKey (and for accents
+        /// PrevPrevKey) set by the base class. Returns '\0' when the key produces nothing.
         /// </summary>
-        public char processChar(char currChar, TextBoxBase textBox)
+        public char ProcessChar(char currChar, TextBoxBase textBox)
         {
-            //can't use prevPrevKey or prevKey when stepping back
-            switch (prevKey)
+            //can't use PrevPrevKey or PrevKey when stepping back
+            switch (PrevKey)
             {
-                // Every modifier branch clears prevKey before mapping, so a modifier applies to
+                // Every modifier branch clears PrevKey before mapping, so a modifier applies to
                 // exactly one following key; an unmatched key then falls back to its plain letter.
                 case '!':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         case 'a':
@@ -42,7 +48,7 @@ namespace Keyboard
                             return 'ֳ';
 
                         // "!!" yields a mark rather than a letter, reachable because
-                        // ifUsedAsModifierChar rejects '!' when prevKey is already '!'.
+                        // IfUsedAsModifierChar rejects '!' when PrevKey is already '!'.
                         case '!':
                             return 'ְ';
 
@@ -52,7 +58,7 @@ namespace Keyboard
 
 
                 case '/':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         case 'N':
@@ -78,7 +84,7 @@ namespace Keyboard
                     }
 
                 case '.':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         case 'd':
@@ -104,7 +110,7 @@ namespace Keyboard
                     }
 
                 case ':':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         case 'a':
@@ -140,41 +146,41 @@ namespace Keyboard
                     }
 
 
-                // The bracket and bar modifiers form three-key sequences: prevPrevKey must be '-'
+                // The bracket and bar modifiers form three-key sequences: PrevPrevKey must be '-'
                 // or '_' for an accent to come out. For example '-', '[', ')' gives one accent,
                 // while '[', ')' alone falls back to noModifier(')'), which returns '\0'.
                 case '[':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         // Only '_' before '[' selects this accent; with any other earlier key the
                         // result is the unmodified mapping.
                         case '(':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֖';
 
                             return noModifier(currChar);
 
                         case ')':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֙';
 
                             return noModifier(currChar);
 
                         case 'q':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֩';
 
                             return noModifier(currChar);
 
                         case 'v':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֡';
 
                             return noModifier(currChar);
 
                         case '~':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֮';
 
                             return noModifier(currChar);
@@ -183,124 +189,124 @@ namespace Keyboard
                             return noModifier(currChar);
                     }
                 case '|':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         // The same second and third key can give two different accents depending
                         // on whether '-' or '_' came first; the '-' test runs first, but only one
                         // of them can match.
                         case ';':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֔';
 
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֛';
 
                             return noModifier(currChar);
 
                         case '"':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֕';
 
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֦';
 
                             return noModifier(currChar);
 
                         case '+':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֗';
 
                             return noModifier(currChar);
 
                         case '(':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֜';
 
                             return noModifier(currChar);
 
                         // Here the '_' check comes before '-'; the order does not matter since
-                        // prevPrevKey holds a single value.
+                        // PrevPrevKey holds a single value.
                         case ',':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֣';
 
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֬';
 
                             return noModifier(currChar);
 
                         case '<':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֤';
 
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֫';
 
                             return noModifier(currChar);
 
                         case ')':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֨';
 
                             return noModifier(currChar);
 
                         case 'g':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֞';
 
                             return noModifier(currChar);
 
                         case 'o':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֯';
 
                             return noModifier(currChar);
 
                         case 'q':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֟';
 
                             return noModifier(currChar);
 
                         case 's':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֧';
 
                             return noModifier(currChar);
 
                         case 'u':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֪';
 
                             return noModifier(currChar);
 
                         case 'v':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֢';
 
                             return noModifier(currChar);
 
                         case 'z':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֓';
 
                             return noModifier(currChar);
 
                         case '^':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֑';
 
                             return noModifier(currChar);
 
                         case '}':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֒';
 
                             return noModifier(currChar);
 
                         case '~':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֘';
 
                             return noModifier(currChar);
@@ -309,26 +315,26 @@ namespace Keyboard
                             return noModifier(currChar);
                     }
                 case ']':
-                    prevKey = '\0';
+                    PrevKey = '\0';
                     switch (currChar)
                     {
                         case '<':
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֚';
 
                             return noModifier(currChar);
 
                         case '(':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֝';
 
-                            if (prevPrevKey == '_')
+                            if (PrevPrevKey == '_')
                                 return '֭';
 
                             return noModifier(currChar);
 
                         case 'p':
-                            if (prevPrevKey == '-')
+                            if (PrevPrevKey == '-')
                                 return '֠';
 
                             return noModifier(currChar);

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace QuaveMex.Keyboard
+namespace Keyboard
 {
 	/// <summary>
 	/// Transliterating keyboard: a plain Latin key gives a Cyrillic letter, and a prefix key from
@@ -60,29 +60,43 @@ namespace QuaveMex.Keyboard
 		const char KEY_SMALL_YERU = 'y';
 		const char KEY_SMALL_ZE = 'z';
 
+		public Cyrillic(UTextBox textBox)
+		{
+			this.textBox = textBox;
+		}
+
+		/// <summary>
+		/// Set of keys that can act as a prefix. A character added to a ProcessChar switch has to
+		/// appear in this string as well, or it is never held back as a prefix.
+		/// </summary>
+		bool canBeModifierCharForWesternScripts(char c)
+		{
+			return "^'`:,|(/~<>+\"_*;)\\@$.]=[%".IndexOf(c) != -1;
+		}
+
 		/// <summary>
 		/// True when the key should be held back as a prefix rather than typed. Pressing the same
 		/// prefix twice returns false, so the second press is typed as itself.
 		/// </summary>
-		public bool ifUsedAsModifierChar(char currChar)
+		public bool IfUsedAsModifierChar(char currChar)
 		{
 			if (canBeModifierCharForWesternScripts(currChar))
-				return prevKey == currChar ? false : true;
+				return PrevKey == currChar ? false : true;
 			return false;
 		}
 
 		/// <summary>
-		/// Every prefix branch clears prevKey before looking up the key, so a prefix applies to
+		/// Every prefix branch clears PrevKey before looking up the key, so a prefix applies to
 		/// exactly one following key. A key with no entry in the chosen table falls back to the
 		/// plain mapping.
 		/// </summary>
-		public char processChar(char currChar, TextBoxBase textBox)
+		public char ProcessChar(char currChar, TextBoxBase textBox)
 		{
-			// prevKey holds the prefix pressed just before this key, or zero when there is none.
+			// PrevKey holds the prefix pressed just before this key, or zero when there is none.
 			// Zero matches no case and goes to the plain mapping.
-			switch (prevKey) {
+			switch (PrevKey) {
 				case '^':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_SMALL_TSE: return 'ч';
 						case KEY_CAPITAL_TSE: return 'Ч';
@@ -108,7 +122,7 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case '\'':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_SMALL_TSE: return 'ћ';
 						case KEY_CAPITAL_TSE: return 'Ћ';
@@ -127,13 +141,13 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case '`':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '&': return '\u0300';
 						default: return noModifier(currChar);
 					}
 				case '~':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '0': return '\u00ad';
 						case '1': return '‐';
@@ -151,19 +165,19 @@ namespace QuaveMex.Keyboard
 						default: return currChar;
 					}
 				case '@':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '&': return '\u0327';
 						default: return noModifier(currChar);
 					}
 				case ',':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '&': return '\u0326';
 						default: return noModifier(currChar);
 					}
 				case '_':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_CAPITAL_DE: return 'Ђ';
 						case KEY_SMALL_DE: return 'ђ';
@@ -173,12 +187,12 @@ namespace QuaveMex.Keyboard
 				// This prefix has no entries of its own; it only consumes itself, and the next key
 				// is transliterated as usual.
 				case '/':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						default: return noModifier(currChar);
 					}
 				case '<':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '1': return '‹';
 						case '2': return '«';
@@ -187,20 +201,20 @@ namespace QuaveMex.Keyboard
 						default: return currChar;
 					}
 				case '\"':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case ' ': return 'ʺ';
 						case '&': return '\u030b';
 						default: return noModifier(currChar);
 					}
 				case '*':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '&': return '\u030a';
 						default: return currChar;
 					}
 				case '(':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_CAPITAL_I: return 'Й';
 						case KEY_SMALL_I: return 'й';
@@ -211,24 +225,24 @@ namespace QuaveMex.Keyboard
 					}
 				// ':' and '+' both select the i-with-diaeresis forms when the other one came
 				// immediately before, so ':' then '+' then 'i' and '+' then ':' then 'i' give the
-				// same letter. This depends on prevPrevKey being set by the caller.
+				// same letter. This depends on PrevPrevKey being set by the caller.
 				case ':':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
-						case KEY_SMALL_I: return prevPrevKey == '+' ? 'ї' : 'і';
-						case KEY_CAPITAL_I: return prevPrevKey == '+' ? 'Ї' : 'І';
+						case KEY_SMALL_I: return PrevPrevKey == '+' ? 'ї' : 'і';
+						case KEY_CAPITAL_I: return PrevPrevKey == '+' ? 'Ї' : 'І';
 						case KEY_CAPITAL_IE: return 'Ё';
 						case KEY_SMALL_IE: return 'ё';
 						case '&': return '\u0308';
 						default: return noModifier(currChar);
 					}
 				case '+':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_SMALL_DE: return 'џ';
 						case KEY_SMALL_IE: return 'є';
 						case KEY_SMALL_GHE: return 'ґ';
-						case KEY_SMALL_I: return prevPrevKey == ':' ? 'ї' : 'і';
+						case KEY_SMALL_I: return PrevPrevKey == ':' ? 'ї' : 'і';
 						case KEY_SMALL_EL: return 'љ';
 						case KEY_SMALL_EN: return 'њ';
 						case KEY_SMALL_TE: return 'ћ';
@@ -236,7 +250,7 @@ namespace QuaveMex.Keyboard
 						case KEY_CAPITAL_DE: return 'Џ';
 						case KEY_CAPITAL_IE: return 'Є';
 						case KEY_CAPITAL_GHE: return 'Ґ';
-						case KEY_CAPITAL_I: return prevPrevKey == ':' ? 'Ї' : 'І';
+						case KEY_CAPITAL_I: return PrevPrevKey == ':' ? 'Ї' : 'І';
 						case KEY_CAPITAL_EN: return 'Њ';
 						case KEY_CAPITAL_TE: return 'Ћ';
 						case KEY_CAPITAL_EL: return 'Љ';
@@ -246,7 +260,7 @@ namespace QuaveMex.Keyboard
 				// The arrow keys here are raw Latin letters, not the KEY_ constants, although they
 				// share values with the small-letter constants.
 				case '>':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '1': return '›';
 						case '2': return '»';
@@ -259,7 +273,7 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case '|':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_CAPITAL_A: return 'Я';
 						case KEY_SMALL_A: return 'я';
@@ -273,24 +287,24 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case ';':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '&': return '\u0328';
 						default: return noModifier(currChar);
 					}
 				case ')':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '&': return '\u0309';
 						default: return noModifier(currChar);
 					}
 				case '[':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						// '0' and '1' give the quote pair of the current quotation style, read
-						// from the shared static fields. They are not fixed characters.
-						case '0': return primaryOpenQuot;
-						case '1': return secondaryOpenQuot;
+						// from the text box. They are not fixed characters.
+						case '0': return this.textBox.primaryOpenQuot;
+						case '1': return this.textBox.secondaryOpenQuot;
 						case '2': return '‘';
 						case '3': return '“';
 						case '4': return '‚';
@@ -303,12 +317,12 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case '\\':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						default: return noModifier(currChar);
 					}
 				case '$':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '0': return '°';
 						case 'C': return '©';
@@ -327,7 +341,7 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case '.':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '1': return '·';
 						case '3': return '…';
@@ -335,7 +349,7 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case ']':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case KEY_SMALL_DE: return 'ɖ';
 						case KEY_SMALL_EN: return 'ƞ';
@@ -349,8 +363,8 @@ namespace QuaveMex.Keyboard
 						case KEY_CAPITAL_ER: return 'Ɽ';
 						// The closing counterparts of the '[' entries. Digits '0' and '1' follow
 						// the current quotation style.
-						case '0': return primaryCloseQuot;
-						case '1': return secondaryCloseQuot;
+						case '0': return this.textBox.primaryCloseQuot;
+						case '1': return this.textBox.secondaryCloseQuot;
 						case '2': return '’';
 						case '3': return '”';
 						case '4': return '’';
@@ -362,7 +376,7 @@ namespace QuaveMex.Keyboard
 						default: return noModifier(currChar);
 					}
 				case '=':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '!': return '≠';
 						case '?': return '≈';
@@ -371,7 +385,7 @@ namespace QuaveMex.Keyboard
 				// Subscript counterpart of the '^' digit table. Here '&' yields a subscript plus,
 				// where '^' uses 'P' for the superscript plus.
 				case '%':
-					prevKey = (char)0;
+					PrevKey = (char)0;
 					switch (currChar) {
 						case '0': return '₀';
 						case '1': return '₁';
