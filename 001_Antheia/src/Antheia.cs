@@ -92,7 +92,7 @@ namespace Antheia
 		/// <summary>
 		/// Converts only hexadecimal numeric character references such as "&amp;#x1F600;" into the
 		/// matching character, which becomes a surrogate pair above U+FFFF. Decimal and named
-		/// references are left to HttpUtility.HtmlDecode, which runs first in
+		/// references are left to HttpUtility.HtmlDecode, which runs after it in
 		/// MnuReplaceCharEntities_Click.
 		/// </summary>
 		static string HTMLEntityToSurrogatePairs(string s)
@@ -1461,14 +1461,14 @@ namespace Antheia
 		}
 
 		/// <summary>
-		/// Named and decimal references are decoded by HtmlDecode first, and then any hex
-		/// references that are left are converted. Replacing Text as a whole fires TextChanged.
+		/// Hex references are converted first, and then HtmlDecode decodes the named and decimal
+		/// references. Replacing Text as a whole fires TextChanged.
 		/// </summary>
 		private void MnuReplaceCharEntities_Click(object sender, System.EventArgs e)
 		{
 			StringWriter myWriter = new System.IO.StringWriter();
-			HttpUtility.HtmlDecode(uTxtEditor.Text, myWriter);
-			uTxtEditor.Text = HTMLEntityToSurrogatePairs(myWriter.ToString());
+			HttpUtility.HtmlDecode(HTMLEntityToSurrogatePairs(uTxtEditor.Text), myWriter);
+			uTxtEditor.Text = myWriter.ToString();
 		}
 
 		private void UTxtEditor_TextChanged(object sender, System.EventArgs e)
