@@ -69,6 +69,7 @@ namespace Antheia.Tests
       Assert.NotEqual(SystemColors.Control, background);
       form.Size = new Size(700, 500);
       form.Close();
+      Properties.Settings.Default.Reload();
 
       Start(defaults: false);
 
