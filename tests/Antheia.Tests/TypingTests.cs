@@ -21,7 +21,7 @@ namespace Antheia.Tests
     [InlineData(ScriptValues.ASCII, "^a'e", "^a'e")]
     [InlineData(ScriptValues.Latin, "^a'e.^a", "âéậ")]
     [InlineData(ScriptValues.Greek, "kalim'era", "καλημέρα")]
-    [InlineData(ScriptValues.Cyrillic, "privet :e(i", "привет ёй")]
+    [InlineData(ScriptValues.Cyrillic, "privet :e(i[0", "привет ёй\"")]
     [InlineData(ScriptValues.IPA, "fon@tIks %%T", "fonətɪks ˌθ")]
     [InlineData(ScriptValues.Thai, "swasDI 'b", "สวัสดี ภ")]
     [InlineData(ScriptValues.Runic, "fu'tark", "ᚠᚢᚦᚨᚱᚲ")]
