@@ -22,7 +22,6 @@ namespace Antheia
 			this.InitializeComponent();
 			this.txtFind.Script = editor.Script;
 			this.txtFind.QuotationStyle = editor.QuotationStyle;
-			this.txtFind.Font = editor.Font;
 		}
 
 		/// <summary>

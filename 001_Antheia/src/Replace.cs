@@ -21,7 +21,6 @@ namespace Antheia
 			this.InitializeComponent();
 			this.txtReplace.Script = editor.Script;
 			this.txtReplace.QuotationStyle = editor.QuotationStyle;
-			this.txtReplace.Font = editor.Font;
 		}
 
 		/// <summary>
