@@ -15,8 +15,8 @@ namespace Keyboard
 
 	  /// <summary>
 	  /// Maps keys to Lao as the plain keys of Thai do: consonants, vowels and tone marks on
-	  /// letter keys, capitals for the high-class consonants and the long vowels. There are no
-	  /// prefix keys; space, digits and punctuation come back as typed.
+	  /// letter keys, with the capitals giving further consonants and vowels. There are no prefix
+	  /// keys; space, digits and punctuation come back as typed.
 	  /// </summary>
 	  internal sealed class Lao : ScriptClass, IScript
 		{
