@@ -25,10 +25,10 @@ namespace Antheia
 		}
 
 		/// <summary>
-		/// Selects the next match after the caret or the current selection. Returns false, and
-		/// says so, when there is none.
+		/// Selects the next match after the caret or the current selection, or says that there is
+		/// none.
 		/// </summary>
-		internal bool FindNext()
+		internal void FindNext()
 		{
 			int i = -1;
 			if (txtFind.Text.Length > 0)
@@ -38,12 +38,11 @@ namespace Antheia
 			if (i == -1)
 			{
 				lblStatus.Text = String.Format("\"{0}\" was not found.", txtFind.Text);
-				return false;
+				return;
 			}
 			lblStatus.Text = "";
 			editor.Select(i, txtFind.Text.Length);
 			editor.ScrollToCaret();
-			return true;
 		}
 
 		private void BtnFindNext_Click(object sender, EventArgs e)
