@@ -1853,7 +1853,12 @@ namespace Antheia
 
 		private void OnlineHelpToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.help-site.example/Download/Antheia/OnLineHelp300.php");
+			string url = "http://www.help-site.example/Download/Antheia/OnLineHelp300.php";
+			// Mono no longer hands a URL to the desktop's opener, so on Unix xdg-open is given it.
+			if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", url);
+			else
+				System.Diagnostics.Process.Start(url);
 		}
 
 		/// <summary>

@@ -142,6 +142,25 @@ namespace Antheia.Tests
     }
 
     [Fact]
+    public void OnlineHelpOpensTheHelpAddressInTheBrowser()
+    {
+      string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+      Directory.CreateDirectory(dir);
+      string browser = Path.Combine(dir, "browser"), record = Path.Combine(dir, "opened");
+      File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" >> " + record + "\n");
+      System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+      Environment.SetEnvironmentVariable("BROWSER", browser);
+      Start();
+
+      Click("onlineHelpToolStripMenuItem");
+      for (int i = 0; i < 50 && !File.Exists(record); i++)
+        System.Threading.Thread.Sleep(100);
+
+      Assert.Equal("http://www.help-site.example/Download/Antheia/OnLineHelp300.php\n", File.ReadAllText(record));
+      Assert.True(form.Visible);
+    }
+
+    [Fact]
     public void SaveAndOpenRoundTripUtf8AndCancelKeepsTheDocument()
     {
       Start();
