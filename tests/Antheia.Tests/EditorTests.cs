@@ -144,9 +144,7 @@ namespace Antheia.Tests
     [Fact]
     public void OnlineHelpOpensTheHelpAddressInTheBrowser()
     {
-      string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-      Directory.CreateDirectory(dir);
-      string browser = Path.Combine(dir, "browser"), record = Path.Combine(dir, "opened");
+      string browser = TempFile(), record = TempFile();
       File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" >> " + record + "\n");
       System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
       Environment.SetEnvironmentVariable("BROWSER", browser);
