@@ -145,9 +145,8 @@ namespace Antheia.Tests
     public void OnlineHelpOpensTheHelpAddressInTheBrowser()
     {
       string browser = TempFile(), record = TempFile();
-      File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" >> " + record + "\n");
-      System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
-      Environment.SetEnvironmentVariable("BROWSER", browser);
+      File.WriteAllText(browser, "echo \"$1\" >> " + record + "\n");
+      Environment.SetEnvironmentVariable("BROWSER", "sh " + browser);
       Start();
 
       Click("onlineHelpToolStripMenuItem");
