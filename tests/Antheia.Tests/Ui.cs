@@ -37,6 +37,10 @@ namespace Antheia.Tests
     {
       foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
         f.Dispose();
+      // libgdiplus can free a font twice when the finalizer thread deletes fonts while this
+      // thread makes others, so the closed windows' fonts are finalized here, between tests.
+      GC.Collect();
+      GC.WaitForPendingFinalizers();
     }
 
     /// <summary>
