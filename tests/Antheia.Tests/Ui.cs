@@ -37,8 +37,8 @@ namespace Antheia.Tests
     {
       foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
         f.Dispose();
-      // libgdiplus can free a font twice when the finalizer thread deletes fonts while this
-      // thread makes others, so the closed windows' fonts are finalized here, between tests.
+      // libgdiplus is not thread-safe, and it once freed a font twice on the finalizer thread
+      // while a test built windows: the closed windows' fonts are finalized here, between tests.
       GC.Collect();
       GC.WaitForPendingFinalizers();
     }
