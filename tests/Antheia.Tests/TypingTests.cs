@@ -43,6 +43,12 @@ namespace Antheia.Tests
     [InlineData(ScriptValues.Buhid, "buhid", "ᝊᝓᝑᝒᝇ")]
     [InlineData(ScriptValues.Hanunoo, "hnun k+", "ᜱᜨᜳᜨ ᜣ᜴")]
     [InlineData(ScriptValues.Tagbanwa, "tgbnw", "ᝦᝤᝪᝨᝯ")]
+    [InlineData(ScriptValues.Arabic, ";b;;", "ب؛")]
+    [InlineData(ScriptValues.Canadian, "Li|Xe|Ya|JE/m|", "ᓟᔘᔺᘟᒼ")]
+    [InlineData(ScriptValues.Vai, "cOmOwA", "ꖋꖒꕎ")]
+    [InlineData(ScriptValues.Greek, "^j", "ῖ")]
+    [InlineData(ScriptValues.Latin, "[7x]7", "„x“")]
+    [InlineData(ScriptValues.IPA, "%a%|&", "a\u0329")]
     public void KeysGiveTheScriptsLetters(ScriptValues script, string keys, string letters)
     {
       Assert.Equal(letters, TypeIn(script, keys));

@@ -205,7 +205,8 @@ namespace Keyboard
                     switch (currChar) {
                         case 'I': return 'ؿ';
                         case 'K': return 'ؼ';
-                        default: return '؛';
+                        case ';': return '؛';
+                        default: return noModifier(currChar);
                     }
 
                 case '=':

@@ -240,7 +240,7 @@ namespace Keyboard
                         case '/':
                             if (PrevPrevKey == 'G') return (char)0x15c7;
                             if (PrevPrevKey == 'H') return (char)0x15d9;
-                            if (PrevPrevKey == 'J') return (char)0x1618;
+                            if (PrevPrevKey == 'J') return (char)0x161f;
                             if (PrevPrevKey == 'K') return (char)0x15fe;
                             if (PrevPrevKey == 'L') return (char)0x162b;
                             if (PrevPrevKey == 'Q') return (char)0x166a;
@@ -683,7 +683,7 @@ namespace Keyboard
                             if (PrevPrevKey == 'S') return (char)0x1501;
                             if (PrevPrevKey == 'T') return (char)0x1462;
                             if (PrevPrevKey == 'X') return (char)0x1522;
-                            if (PrevPrevKey == 'Y') return (char)0x153c;
+                            if (PrevPrevKey == 'Y') return (char)0x153a;
                             if (PrevPrevKey == 'l') return (char)0x154d;
                             if (PrevPrevKey == 'r') return (char)0x158d;
                             if (PrevPrevKey == 't') return (char)0x159e;
@@ -847,7 +847,7 @@ namespace Keyboard
                             if (PrevPrevKey == 'P') return (char)0x143b;
                             if (PrevPrevKey == 'S') return (char)0x14f7;
                             if (PrevPrevKey == 'T') return (char)0x1458;
-                            if (PrevPrevKey == 'X') return (char)0x1517;
+                            if (PrevPrevKey == 'X') return (char)0x1518;
                             if (PrevPrevKey == 'Y') return (char)0x1530;
                             if (PrevPrevKey == 'l') return (char)0x1544;
                             if (PrevPrevKey == 'r') return (char)0x158a;
@@ -1026,7 +1026,7 @@ namespace Keyboard
                         case '|':
                             if (PrevPrevKey == 'C') return (char)0x1495;
                             if (PrevPrevKey == 'K') return (char)0x1477;
-                            if (PrevPrevKey == 'L') return (char)0x14de;
+                            if (PrevPrevKey == 'L') return (char)0x14df;
                             if (PrevPrevKey == 'M') return (char)0x14af;
                             if (PrevPrevKey == 'P') return (char)0x143d;
                             if (PrevPrevKey == 'S') return (char)0x14f9;
@@ -1097,7 +1097,7 @@ namespace Keyboard
                             return (char)0x14bf;
 
                         case '|':
-                            return (char)0x14bb;
+                            return (char)0x14bc;
                     }
 
                     return noModifier(currChar);

@@ -370,7 +370,7 @@ namespace Keyboard
 						case '4': return '’';
 						case '5': return '”';
 						case '6': return '‘';
-						case '7': return '„';
+						case '7': return '“';
 						case '8': return '’';
 						case '9': return '”';
 						default: return noModifier(currChar);

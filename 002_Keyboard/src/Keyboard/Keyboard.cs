@@ -112,9 +112,7 @@ namespace Keyboard
 							{
 								return 'ῗ';
 							}
-							// Unlike 'a', 'i' and 'w', a lone '^' before 'j' falls back to the
-							// plain letter rather than producing a circumflex form.
-							return noModifier(currChar);
+							return 'ῖ';
 						}
 						case 'w':
 						{
@@ -1465,7 +1463,7 @@ namespace Keyboard
 						}
 						case '7':
 						{
-							return '„';
+							return '“';
 						}
 						case '8':
 						{
@@ -1824,7 +1822,7 @@ namespace Keyboard
 			{
 				if (currChar != PrevKey)
 				{
-					textBox.deadCharTyped = false;
+					textBox.deadCharTyped = true;
 					return true;
 				}
 				else
@@ -2313,6 +2311,8 @@ namespace Keyboard
 					}
 				}
 			}
+			// '%' has no table of its own: the prefix is used up here.
+			PrevKey = '\0';
 			return noModifier(currChar);
 		}
 

@@ -443,7 +443,7 @@ namespace Keyboard
                         case 'A': if (PrevPrevKey == ':') return 'Ǟ'; else if (PrevPrevKey == '|') return 'Ǡ'; else if (PrevPrevKey == '+') return 'Ǣ'; else return 'Ā';
                         case 'B': if (PrevPrevKey == '%') return 'Ḇ'; else return currChar;
                         case 'D': if (PrevPrevKey == '%') return 'Ḏ'; else return currChar;
-                        case 'E': return 'Ē';
+                        case 'E': if (PrevPrevKey == '\'') return 'Ḗ'; else return 'Ē';
                         case 'G': return 'Ḡ';
                         case 'I': return 'Ī';
                         case 'K': if (PrevPrevKey == '%') return 'Ḵ'; else return currChar;
@@ -1083,7 +1083,7 @@ namespace Keyboard
                         case '4': return '’';
                         case '5': return '”';
                         case '6': return '‘';
-                        case '7': return '„';
+                        case '7': return '“';
                         case '8': return '’';
                         case '9': return '”';
                     }

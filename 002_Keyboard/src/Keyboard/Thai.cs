@@ -362,13 +362,11 @@ namespace Keyboard
 
 				case '+' : return 'ๆ';
 
-				// Unlike the other guarded keys, a blocked backslash is let through as a literal
-				// backslash.
 				case '\\' : if (isLegalMaithaikhuPosition(textBox))
 							  {
 								return 'ํ';
 							  }
-				else return currChar;
+				else return '\0';
 
 				// Maitaikhu reuses the rule for this mark, so it is allowed only directly after a
 				// consonant.

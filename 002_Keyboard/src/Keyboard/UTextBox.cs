@@ -132,9 +132,9 @@ namespace Keyboard
         case QuotationStyles.Czech:
         case QuotationStyles.Icelandic:
           primaryOpenQuot = '„';
-          primaryCloseQuot = '”';
+          primaryCloseQuot = '“';
           secondaryOpenQuot = '‚';
-          secondaryCloseQuot = '’';
+          secondaryCloseQuot = '‘';
           break;
         case QuotationStyles.Danish:
           // The Danish primary open is '»' and its close is '«', the reverse of the French order.

@@ -136,7 +136,7 @@ namespace Keyboard
             case 'I':
               result = 'ꔿ'; break;
             case 'O':
-              result = 'ꕽ'; break;
+              result = 'ꖋ'; break;
             case 'U':
               result = 'ꖰ'; break;
             case 'e':
@@ -614,7 +614,7 @@ namespace Keyboard
             case 'I':
               result = 'ꕆ'; break;
             case 'O':
-              result = 'ꗞ'; break;
+              result = 'ꖒ'; break;
             case 'U':
               result = 'ꖷ'; break;
             case 'e':
@@ -837,7 +837,7 @@ namespace Keyboard
                 result = 'ꕏ';
                 break;
               }
-              result = 'ꕉ';
+              result = 'ꕎ';
               break;
             case 'E':
               if (PrevPrevKey == '~')
