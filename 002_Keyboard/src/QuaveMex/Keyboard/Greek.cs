@@ -1102,7 +1102,7 @@ namespace QuaveMex.Keyboard {
 							return '\u2018';
 						}
 						case '7': {
-							return '\u201E';
+							return '\u201C';
 						}
 						case '8': {
 							return '\u2019';
@@ -1319,8 +1319,8 @@ namespace QuaveMex.Keyboard {
 				case KEY_SMALL_RHO: {
 					return 'ρ';
 				}
-				// 's' always gives final sigma ς, whatever its position in the word; medial σ is
-				// never produced.
+				// 's' gives final sigma ς; CommonTextBoxCode turns it into medial σ when a letter
+				// follows.
 				case KEY_SMALL_SIGMA: {
 					return 'ς';
 				}

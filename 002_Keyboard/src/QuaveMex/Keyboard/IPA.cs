@@ -265,7 +265,9 @@ namespace QuaveMex.Keyboard
 					#endregion
 			}
 
-			// Reached when no prefix is pending.
+			// Reached when no prefix is pending, or after '%', which has no table of its own and is
+			// used up here.
+			prevKey = '\0';
 			return noModifier(currChar);
 		}
 		/// <summary>

@@ -790,7 +790,10 @@ namespace QuaveMex.Keyboard
                             else
                                 return 'Ā';
                         case 'E':
-                            return 'Ē';
+                            if (prevPrevKey == '\'')
+                                return 'Ḗ';
+                            else
+                                return 'Ē';
                         case 'G':
                             return 'Ḡ';
                         case 'I':
@@ -1170,11 +1173,11 @@ namespace QuaveMex.Keyboard
                     switch (currChar)
                     {
                         case 'a':
-                            return 'æ';
+                            if (prevPrevKey == '_')
+                                return 'ǣ';
+                            else
+                                return 'æ';
                         case 'A':
-                            // Only uppercase 'A' checks for an earlier '_'. Lowercase '+', 'a'
-                            // always gives 'æ'; the macron branch is where '+', '_', 'a' gives the
-                            // macron form.
                             if (prevPrevKey == '_')
                                 return 'Ǣ';
                             else
@@ -1683,7 +1686,7 @@ namespace QuaveMex.Keyboard
                         case '6':
                             return '‘';
                         case '7':
-                            return '„';
+                            return '“';
                         case '8':
                             return '’';
                         case '9':

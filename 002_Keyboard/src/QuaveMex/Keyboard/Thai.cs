@@ -227,7 +227,7 @@ namespace QuaveMex.Keyboard
 					}
 				case '3':    // mid: mai trii
 					if (isLegalTonemarkPosition(textBox))
-						return '๋';
+						return '๊';
 					else
 					{
 						System.Console.Beep();
@@ -235,7 +235,7 @@ namespace QuaveMex.Keyboard
 					}
 				case '4':    // high (literary): mai chatawaa
 					if (isLegalTonemarkPosition(textBox))
-						return '๊';
+						return '๋';
 					else
 					{
 						System.Console.Beep();
