@@ -101,10 +101,12 @@ namespace Antheia
 			s = Regex.Replace(s, "&#[xX][0-9a-fA-F]+;", (Match match) => {
 				string m = match.ToString();
 				// Substring(3) drops the "&#x" or "&#X" prefix and TrimEnd drops the ";", so
-				// "&#x41;" parses as hex 41 and returns "A". A value above 0x10FFFF or inside the
-				// surrogate range makes ConvertFromUtf32 throw, and a run of digits too long for
-				// an int makes int.Parse throw, so either aborts the whole replacement.
-				return char.ConvertFromUtf32(int.Parse(m.Substring(3).TrimEnd(';'), System.Globalization.NumberStyles.HexNumber));
+				// "&#x41;" parses as hex 41 and returns "A". A value that is no Unicode scalar
+				// (above 0x10FFFF, in the surrogate range or too long for an int) is left as written.
+				int code;
+				if (!int.TryParse(m.Substring(3).TrimEnd(';'), System.Globalization.NumberStyles.HexNumber, null, out code) || code < 0 || code > 0x10FFFF || (code >= 0xD800 && code <= 0xDFFF))
+					return m;
+				return char.ConvertFromUtf32(code);
 			});
 
 			return s;
@@ -150,9 +152,8 @@ namespace Antheia
 		}
 
 		/// <summary>
-		/// Returns true whenever the dialog was confirmed, even if the write then failed and an
-		/// error was shown. Callers read false only as "the user cancelled the dialog", so a failed
-		/// write still lets them go on.
+		/// Returns true once the file is written. False means the dialog was cancelled or the write
+		/// failed and an error was shown, so callers keep the document.
 		/// </summary>
 		private bool SaveAs()
 		{
@@ -166,13 +167,12 @@ namespace Antheia
 					File.WriteAllText(saveFileDialog1.FileName, uTxtEditor.Text, encoding);
 					this.CurrentFileName = saveFileDialog1.FileName;
 					textChanged = false;
+					return true;
 				}
 				catch (Exception ex)
 				{
 					MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
-
-				return true;
 			}
 			return false;
 		}
@@ -301,8 +301,7 @@ namespace Antheia
 		private void MnuOpen_Click(object sender, System.EventArgs e)
 		{
 			// This save prompt is repeated in MnuNew_Click and Antheia_FormClosing. If the Yes
-			// branch writes to the current file and fails, only an error is shown and opening
-			// still goes ahead.
+			// branch fails to write, an error is shown and the document stays open.
 			if (textChanged)
 			{
 				DialogResult dRes = MessageBox.Show("Do you want to save the current document before opening a new one?", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
@@ -318,6 +317,7 @@ namespace Antheia
 						catch (Exception ex)
 						{
 							MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
 						}
 					}
 					else
@@ -1390,6 +1390,7 @@ namespace Antheia
 						catch (Exception ex)
 						{
 							MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
 						}
 					}
 					else
@@ -1424,6 +1425,7 @@ namespace Antheia
 			printDialog1.Document = printDocument1;
 			if (printDialog1.ShowDialog() == DialogResult.OK)
 			{
+				printText = uTxtEditor.Text;
 				printDialog1.Document.Print();
 			}
 		}
@@ -1815,8 +1817,8 @@ namespace Antheia
 		}
 
 		/// <summary>
-		/// Closing is cancelled when the user cancels the prompt or the Save As dialog. If writing
-		/// to the existing file fails, only an error is shown and the window still closes.
+		/// Closing is cancelled when the user cancels the prompt or the Save As dialog, or when the
+		/// document cannot be written.
 		/// </summary>
 		private void Antheia_FormClosing(object sender, FormClosingEventArgs e)
 		{
@@ -1834,6 +1836,7 @@ namespace Antheia
 						catch (Exception ex)
 						{
 							MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							e.Cancel = true;
 						}
 					}
 					else

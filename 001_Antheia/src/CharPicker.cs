@@ -326,8 +326,8 @@ namespace Antheia
       // SelectedIndexChanged also fires when the selection is cleared; the cast assumes an item is
       // selected.
       CharPicker.CharRow data = (CharPicker.CharRow)lbxChars.SelectedItem;
-      // Remove the leading space from the character
-      string character = data.character.TrimStart(new char[] {});
+      // The leading space of a row is display only; the character itself is inserted as loaded.
+      string character = data.character;
       // The caret position is captured before Text is replaced, because assigning Text moves the
       // caret.
       int placement = uTextBox.SelectionStart;

@@ -233,6 +233,7 @@ namespace Antheia
                 switch(langCode)
                 {
                     case "ara":
+                    case "may-ARA":
                     case "heb":
                     case "per":
                     case "yid":
@@ -255,7 +256,7 @@ namespace Antheia
             cbxStyle.Items.Clear();
 
             // Styles are offered only when the family reports them available.
-            FontFamily ff = new FontFamily(txtSamples.Font.Name);
+            FontFamily ff = new FontFamily(cbxFontFamilies.SelectedItem.ToString());
 
             if (ff.IsStyleAvailable(FontStyle.Regular))
             {
@@ -278,16 +279,17 @@ namespace Antheia
                 tmp.fs        = FontStyle.Italic;
                 cbxStyle.Items.Add(tmp);
             }
+            ff.Dispose();
 
-
-            // Picks the entry equal to the current style; a combined style such as Bold|Italic
-            // matches none, so nothing is selected.
+            // Picks the entry equal to the current style. A style the family lacks, or a combined
+            // style such as Bold|Italic, matches none, and the first entry (normal) is picked.
             for (int i = 0; i < cbxStyle.Items.Count; i++)
                 if (txtSamples.Font.Style == ((FontStyleStruct)cbxStyle.Items[i]).fs)
                 {
                     cbxStyle.SelectedIndex = i;
                     return;
                 }
+            cbxStyle.SelectedIndex = 0;
         }
 
         private void cbxStyle_SelectedIndexChanged(object sender, EventArgs e)

@@ -36,6 +36,10 @@ namespace Antheia.Tests
       picker.Location = new Point(77, 66);
       picker.Close();
       Assert.Equal(new Point(77, 66), Properties.Settings.Default.charPicLocation);
+
+      Items("mnuInsertOtherChar").Single(i => i.Text == "&Basic Latin").PerformClick();
+      All(Open<CharPicker>()).OfType<ListBox>().Single().SelectedIndex = 0;
+      Assert.Equal("a𐌰 b", editor.Text);
     }
 
     [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Keyboard;
@@ -182,6 +184,40 @@ namespace Antheia.Tests
       Assert.Equal("x" + text, editor.Text);
     }
 
+    [Fact]
+    public void AWriteThatFailsKeepsTheDocumentAndTheWindow()
+    {
+      Start();
+      string path = TempFile();
+      Type(editor, "keep");
+      Answer(f => f.DialogResult = DialogResult.Yes, FileChoice("/proc/antheia.txt"), f => f.DialogResult = DialogResult.OK);
+      Click("mnuNew");
+      Assert.Equal("keep", editor.Text);
+
+      ChooseFile(path);
+      Click("mnuSaveAs");
+      File.Delete(path);
+      Directory.CreateDirectory(path);
+      Type(editor, "!");
+      Answer(f => f.DialogResult = DialogResult.Yes, f => f.DialogResult = DialogResult.OK);
+      form.Close();
+      Assert.True(form.Visible);
+      Assert.Equal("keep!", editor.Text);
+    }
+
+    [Fact]
+    public void PrintSetupPrintsTheDocument()
+    {
+      Start();
+      editor.Text = "one page";
+      var document = (PrintDocument)typeof(Antheia).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+      var pages = new PreviewPrintController();
+      document.PrintController = pages;
+      Reply(DialogResult.OK);
+      Click("mnuPrintSetup");
+      Assert.Single(pages.GetPreviewPageInfo());
+    }
+
     /// <summary>
     /// Chooses an Edit command as a person does, opening the menu first.
     /// </summary>
@@ -312,6 +348,11 @@ namespace Antheia.Tests
       Click("quotGerman");
       Assert.True(Menu("quotGerman").Checked);
       Assert.False(Menu("quotGeneral").Checked);
+      Type(editor, "[0x]0 [1y]1");
+      Assert.Equal("„x“ ‚y‘", editor.Text);
+
+      Click("quotCzech");
+      editor.Text = "";
       Type(editor, "[0x]0 [1y]1");
       Assert.Equal("„x“ ‚y‘", editor.Text);
     }

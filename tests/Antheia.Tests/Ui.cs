@@ -125,18 +125,23 @@ namespace Antheia.Tests
     }
 
     /// <summary>
-    /// Answers the next modal window (a question or a file dialog) once it shows, as a person
-    /// would.
+    /// Answers the next modal windows (a question or a file dialog), each once it shows, in turn,
+    /// as a person would.
     /// </summary>
-    protected static void Answer(Action<Form> answer)
+    protected static void Answer(params Action<Form>[] answers)
     {
+      var next = new Queue<Action<Form>>(answers);
+      Form answered = null;
       var timer = new Timer { Interval = 20 };
       timer.Tick += (s, e) =>
       {
         Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-        if (modal == null)
+        if (modal == null || modal == answered)
           return;
-        timer.Dispose();
+        answered = modal;
+        Action<Form> answer = next.Dequeue();
+        if (next.Count == 0)
+          timer.Dispose();
         answer(modal);
       };
       timer.Start();
@@ -152,11 +157,16 @@ namespace Antheia.Tests
     /// </summary>
     protected static void ChooseFile(string path)
     {
-      Answer(f =>
+      Answer(FileChoice(path));
+    }
+
+    protected static Action<Form> FileChoice(string path)
+    {
+      return f =>
       {
         All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
         All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-      });
+      };
     }
   }
 }
