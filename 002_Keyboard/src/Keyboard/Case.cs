@@ -15,11 +15,9 @@ namespace Keyboard
             // Stored in a static field because toUpper reads it rather than taking it as a
             // parameter, so each call resets it before mapping.
             Case.turkishCaseMapping = turkishCaseMapping;
-            char[] c = word.ToCharArray();
-
             StringBuilder sb = new StringBuilder();
 
-            foreach (char ch in c) {
+            foreach (char ch in word) {
                 sb.Append(toUpper(ch));
             }
 

@@ -20,8 +20,7 @@ namespace QuaveMex.Keyboard
             // A character qualifies only if the shared Western-script check accepts it and it
             // differs from the last marker. For example, '^' after '^' is refused, so a doubled
             // marker is never stored.
-            bool canBeUsedAsmodifierChar = canBeModifierCharForWesternScripts(currChar);
-            if (canBeUsedAsmodifierChar)
+            if (canBeModifierCharForWesternScripts(currChar))
             {
                 //Don't add the modifier character if it is already added.
                 //E.g. : ^^ should not be added
