@@ -46,7 +46,7 @@ namespace Antheia
 		ToolStripMenuItem mnuPhoneticXSupp;
 		ToolStripMenuItem mnuSpacingModifierLetters;
 		ToolStripMenuItem mnuCanadian;
-		ToolStripMenuItem mnuCandianExt;
+		ToolStripMenuItem mnuCanadianExt;
 		ToolStripMenuItem mnuCherokee;
 		ToolStripMenuItem mnuCoptic;
 		ToolStripMenuItem mnuCoptic2;
@@ -493,7 +493,7 @@ namespace Antheia
 					mnuArabic.Click += new System.EventHandler(this.ShowArabic);
 					mnuArabic2.Click += new System.EventHandler(this.ShowArabic2);
 					mnuArabicSupp.Click += new System.EventHandler(this.ShowArabicSupp);
-					mnuArabicExtA.Click += new System.EventHandler(this.ShowArabicSuppExtA);
+					mnuArabicExtA.Click += new System.EventHandler(this.ShowArabicExtA);
 					break;
 				#endregion
 
@@ -502,13 +502,13 @@ namespace Antheia
 					mnuInsertCombiningChar.Enabled = false;
 
 					mnuCanadian = new ToolStripMenuItem("Unified Canadian Aboriginal Syllabics");
-					mnuCandianExt = new ToolStripMenuItem("Unified Canadian Aboriginal Syllabics Extended");
+					mnuCanadianExt = new ToolStripMenuItem("Unified Canadian Aboriginal Syllabics Extended");
 
 					mnuInsertOtherChar.DropDownItems.Add(mnuCanadian);
-					mnuInsertOtherChar.DropDownItems.Add(mnuCandianExt);
+					mnuInsertOtherChar.DropDownItems.Add(mnuCanadianExt);
 
 					mnuCanadian.Click += new System.EventHandler(this.ShowCanadian);
-					mnuCandianExt.Click += new System.EventHandler(this.ShowCanadianExt);
+					mnuCanadianExt.Click += new System.EventHandler(this.ShowCanadianExt);
 					break;
 				#endregion
 
@@ -552,7 +552,7 @@ namespace Antheia
 
 					mnuInsertCombiningChar.DropDownItems.Add(mnuDiacritics);
 
-					mnuGreekAndCoptic.Click += new System.EventHandler(this.ShowCopticGrk);
+					mnuGreekAndCoptic.Click += new System.EventHandler(this.ShowGreekAndCoptic);
 					mnuGreekX.Click += new System.EventHandler(this.ShowGreekX);
 					mnuGreekAncientNumbers.Click += new System.EventHandler(this.ShowGreekAncientNumbers);
 					mnuDiacritics.Click += new System.EventHandler(this.ShowDiacritics);
@@ -583,7 +583,7 @@ namespace Antheia
 
 					mnuCoptic.Click += new System.EventHandler(this.ShowCoptic);
 					mnuCoptic2.Click += new System.EventHandler(this.ShowCoptic2);
-					mnuGreekAndCoptic.Click += new System.EventHandler(this.ShowCopticGrk);
+					mnuGreekAndCoptic.Click += new System.EventHandler(this.ShowGreekAndCoptic);
 					break;
 				#endregion
 
@@ -1026,7 +1026,7 @@ namespace Antheia
 			this.OpenCharPicker();
 		}
 
-		private void ShowArabicSuppExtA(object sender, System.EventArgs e)
+		private void ShowArabicExtA(object sender, System.EventArgs e)
 		{
 			this.charPickerBlock = UnicodeBlocks.ArabicExtA;
 			this.OpenCharPicker();
@@ -1052,7 +1052,7 @@ namespace Antheia
 			this.OpenCharPicker();
 		}
 
-		private void ShowCopticGrk(object sender, System.EventArgs e)
+		private void ShowGreekAndCoptic(object sender, System.EventArgs e)
 		{
 			this.charPickerBlock = UnicodeBlocks.GreekAndCoptic;
 			this.OpenCharPicker();
