@@ -105,17 +105,17 @@ namespace Antheia
       }
 
       // Load the chart with the current typeface selected
-      String _URL = String.Format("file:///{0}/DataFiles/{1}.html?{2}",
-        datadir, file, (box.Font.Name));
+      String url = String.Format("file:///{0}/DataFiles/{1}.html?{2}",
+        datadir, file, box.Font.Name);
       // Setting Url starts an asynchronous navigation. The body font can only be applied once
       // DocumentCompleted fires.
-      webBrowser.Url = new Uri(_URL);
+      webBrowser.Url = new Uri(url);
     }
     
     /// <summary>
     /// When the webbrowser is finished loading, finish preparing the chart.
     /// </summary>
-    private void WebBrowser1_DocumentCompleted
+    private void WebBrowser_DocumentCompleted
       (object sender, WebBrowserDocumentCompletedEventArgs e)
     {
       // The font is read again here rather than passed from Load, so it reflects the editor's font
@@ -179,7 +179,7 @@ namespace Antheia
       webBrowser.Size = new Size(528, 514);
       webBrowser.TabIndex = 0;
       webBrowser.DocumentCompleted += new
-        WebBrowserDocumentCompletedEventHandler(WebBrowser1_DocumentCompleted);
+        WebBrowserDocumentCompletedEventHandler(WebBrowser_DocumentCompleted);
       // 
       // CharMap
       // 
