@@ -286,7 +286,7 @@ namespace Antheia
       
       // Load the list of available characters for the given Unicode block
       string path = string.Format("{0}/DataFiles/{1}.txt", datadir, txtfile);
-      // Every line must hold at least one tab, or reading addend[1] throws
+      // Every line must hold at least one tab, or reading fields[1] throws
       // IndexOutOfRangeException. A missing file throws FileNotFoundException and the form fails
       // to load.
       using (StreamReader read = new StreamReader(path, System.Text.Encoding.UTF8))
@@ -299,22 +299,20 @@ namespace Antheia
             break;
           }
           
-          string[] addend = line.Split('\t');
-          CharRow newRow;
+          string[] fields = line.Split('\t');
           // Only a first field of four or five hex digits is converted; any other text is shown
           // and inserted exactly as written.
-          if (IsHexNumber(addend[0]))
+          if (IsHexNumber(fields[0]))
           {
             // For example, "0041" parses to 65 and becomes "A". A five-digit code such as "10400"
             // lies above U+FFFF and becomes a two-char surrogate pair.
-            int code = int.Parse(addend[0], NumberStyles.HexNumber);
+            int code = int.Parse(fields[0], NumberStyles.HexNumber);
             // ConvertFromUtf32 throws ArgumentOutOfRangeException for codes in the surrogate range
             // D800–DFFF.
-            addend[0] = char.ConvertFromUtf32(code);
+            fields[0] = char.ConvertFromUtf32(code);
           }
-          newRow = new CharRow(addend[0], addend[1]);
           // Rows keep the file's order, and duplicate lines appear twice.
-          lbxChars.Items.Add(newRow);
+          lbxChars.Items.Add(new CharRow(fields[0], fields[1]));
         }
       }
       // Display the block being loaded in the title bar
@@ -325,7 +323,7 @@ namespace Antheia
     {
       // SelectedIndexChanged also fires when the selection is cleared; the cast assumes an item is
       // selected.
-      CharPicker.CharRow data = (CharPicker.CharRow)lbxChars.SelectedItem;
+      CharRow data = (CharRow)lbxChars.SelectedItem;
       // The leading space of a row is display only; the character itself is inserted as loaded.
       string character = data.character;
       // The caret position is captured before Text is replaced, because assigning Text moves the
