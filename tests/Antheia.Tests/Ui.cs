@@ -39,6 +39,8 @@ namespace Antheia.Tests
         f.Dispose();
       // libgdiplus is not thread-safe, and it once freed a font twice on the finalizer thread
       // while a test built windows: the closed windows' fonts are finalized here, between tests.
+      // The tests run with a nursery (--gc-params=nursery-size=1g) that no test fills, so no
+      // other collection, and no finalizer, runs while a test builds windows.
       GC.Collect();
       GC.WaitForPendingFinalizers();
     }
